@@ -41,19 +41,19 @@ namespace ChemistryToolBoxForAddIn3
             if (CheckLogin())
             {
                 QuestionBank.QuestionDatabase.EnsureDatabase();
-                FileTreeBrowser.FileTreeManager.WuNiVewrQ();
-                CreateSmartMarkPane(AppInfrastructure.AddInHost.ThisAddIn.iV9UvTntH9.ActiveWindow);
-                CreateFindPane(AppInfrastructure.AddInHost.ThisAddIn.iV9UvTntH9.ActiveWindow);
-                CreateSignInPane(AppInfrastructure.AddInHost.ThisAddIn.iV9UvTntH9.ActiveWindow);
+                FileTreeBrowser.FileTreeManager.EnsureUserTreeFile();
+                CreateSmartMarkPane(AppInfrastructure.AddInHost.ThisAddIn.Application.ActiveWindow);
+                CreateFindPane(AppInfrastructure.AddInHost.ThisAddIn.Application.ActiveWindow);
+                CreateSignInPane(AppInfrastructure.AddInHost.ThisAddIn.Application.ActiveWindow);
             }
             else
             {
                 UserConfign2 = "";
                 UserConfign_ShiJuan = "";
-                FileTreeBrowser.FileTreeManager.WuNiVewrQ();
-                CreateSmartMarkPane(AppInfrastructure.AddInHost.ThisAddIn.iV9UvTntH9.ActiveWindow);
-                CreateFindPane(AppInfrastructure.AddInHost.ThisAddIn.iV9UvTntH9.ActiveWindow);
-                CreateSignInPane(AppInfrastructure.AddInHost.ThisAddIn.iV9UvTntH9.ActiveWindow);
+                FileTreeBrowser.FileTreeManager.EnsureUserTreeFile();
+                CreateSmartMarkPane(AppInfrastructure.AddInHost.ThisAddIn.Application.ActiveWindow);
+                CreateFindPane(AppInfrastructure.AddInHost.ThisAddIn.Application.ActiveWindow);
+                CreateSignInPane(AppInfrastructure.AddInHost.ThisAddIn.Application.ActiveWindow);
             }
         }
 
@@ -363,6 +363,18 @@ namespace ChemistryToolBoxForAddIn3
         internal RibbonLabel infoLabelThree;
         internal RibbonLabel infoLabelFour;
         internal RibbonSeparator infoSeparator;
+        internal RibbonToggleButton WMcodT9ASr;
+        internal RibbonToggleButton qLBom8FlNW;
+        internal RibbonToggleButton MNSoVNH4D7;
+        private Microsoft.Office.Tools.CustomTaskPane X3JoBjJYUh;
+        private Microsoft.Office.Tools.CustomTaskPane E1QoXRO5Sw;
+        private Microsoft.Office.Tools.CustomTaskPane FTpo9OJVqZ;
+
+        public Ribbon_ToolBox(RibbonFactory factory)
+            : base(factory)
+        {
+            InitializeComponent();
+        }
 
         protected override void Dispose(bool disposing)
         {

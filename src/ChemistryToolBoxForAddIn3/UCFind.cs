@@ -62,12 +62,12 @@ namespace ChemistryToolBoxForAddIn3
 			this.listView1.View = View.Details;
 			// The knowledge-base folder under UserConfign2 is created if absent before the tree
 			// loads.
-			string text = AddInHost.GetInstance().GetEnteredPath().UserConfign2 + "data/知识库/";
+			string text = AddInHost.KtDUL7xZw5().KF6UsQVdSq().UserConfign2 + "data/知识库/";
 			if (!Directory.Exists(text))
 			{
 				Directory.CreateDirectory(text);
 			}
-			this.fileTreeManager = new FileTreeManager(this.treeView1, AddInHost.GetInstance().GetEnteredPath().UserConfign2 + "data/密码.accdb");
+			this.fileTreeManager = new FileTreeManager(this.treeView1, AddInHost.KtDUL7xZw5().KF6UsQVdSq().UserConfign2 + "data/密码.accdb");
 			this.fileTreeManager.LoadTreeFromXml();
 		}
 
@@ -83,7 +83,7 @@ namespace ChemistryToolBoxForAddIn3
 			UCFind.bookmarkssqldata.Clear();
 			if (this.treeView1.SelectedNode.Text != "")
 			{
-				UCFind.bookmarkssqldata = QuestionDatabase.Select(this.treeView1.SelectedNode.Text);
+				UCFind.bookmarkssqldata = QuestionDatabase.QueryQuestions(this.treeView1.SelectedNode.Text);
 				if (UCFind.bookmarkssqldata.Count != 0)
 				{
 					// The subitem order here is what listView1_MouseDown relies on when it reads
@@ -323,6 +323,18 @@ namespace ChemistryToolBoxForAddIn3
 		private void button_Locate_Click(object sender, EventArgs e)
 		{
 			this.GoToBookmark(this.DaAn_boomark);
+		}
+
+		/// <summary>
+		/// Goes to the answer bookmark of the result row selected in listView1, which the search put
+		/// in its column 3.
+		/// </summary>
+		private void button_打开答案_Click(object sender, EventArgs e)
+		{
+			if (this.listView1.SelectedItems.Count != 0)
+			{
+				this.GoToBookmark(this.listView1.SelectedItems[0].SubItems[3].Text);
+			}
 		}
 
 		/// <summary>
