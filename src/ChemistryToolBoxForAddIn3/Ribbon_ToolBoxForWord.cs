@@ -288,6 +288,7 @@ namespace ChemistryToolBoxForAddIn3
                                 }
                             }
                             Issign = true;
+                            IsShiYong = true;
                             return true;
                         }
                     }
@@ -298,6 +299,7 @@ namespace ChemistryToolBoxForAddIn3
                 if (usedTrialTimes == 0)
                 {
                     trialKey.SetValue("IsFirst", 1, RegistryValueKind.DWord);
+                    IsShiYong = true;
                     MessageBox.Show("软件尚未激活，当前状态为： 尚未激活\r\n请联系管理员获取激活密钥激活软件！\r\n（试用25次）(忄∩ __ ∩忄)", "谢谢您的使用", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     if (IsNetworkAvailable() == true)
                     {
@@ -315,6 +317,7 @@ namespace ChemistryToolBoxForAddIn3
                             {
                                 int nextCount = usedTrialTimes + 1;
                                 trialKey.SetValue("IsFirst", nextCount); //将试用次数 +1
+                                IsShiYong = true;
                             }
                             else
                             {
@@ -328,6 +331,7 @@ namespace ChemistryToolBoxForAddIn3
                             {
                                 int nextCount = usedTrialTimes + 1;
                                 trialKey.SetValue("IsFirst", nextCount); //将试用次数 +1
+                                IsShiYong = true;
                             }
                             else
                             {

@@ -223,9 +223,9 @@ namespace ChemistryToolBoxForAddIn3
 					this.cur_bookmarks = document3.Bookmarks;
 					foreach (Microsoft.Office.Interop.Word.Bookmark bookmark2 in document3.Bookmarks)
 					{
-						// A trailing "#" marks an answer bookmark (see GoToBookmarkAt). Excluding
+						// A trailing "_Answer" marks an answer bookmark (see GoToBookmarkAt). Excluding
 						// these keeps answers out of the stepping list.
-						if (bookmark2.Name.Contains(this.treeView1.SelectedNode.Text) && !bookmark2.Name.Contains("#"))
+						if (bookmark2.Name.Contains(this.treeView1.SelectedNode.Text) && !bookmark2.Name.Contains("_Answer"))
 						{
 							UCFind.markslist.Add(bookmark2.Name);
 						}
@@ -251,7 +251,7 @@ namespace ChemistryToolBoxForAddIn3
 
 		/// <summary>
 		/// Moves the Word selection to markslist[index] and shows prev/next for that position.
-		/// index must lie inside markslist. When a bookmark named the same plus "#" exists, it is
+		/// index must lie inside markslist. When a bookmark named the same plus "_Answer" exists, it is
 		/// kept as the answer target and the 定位 button is shown.
 		/// </summary>
 		private void GoToBookmarkAt(int index, Microsoft.Office.Interop.Word.Bookmarks bookmarks)
@@ -260,10 +260,10 @@ namespace ChemistryToolBoxForAddIn3
 			this.curr_bookmark = UCFind.markslist[index];
 			object obj2 = Microsoft.Office.Interop.Word.WdGoToItem.wdGoToBookmark;
 			AddInHost.ThisAddIn.Application.Selection.GoTo(ref obj2, ref this.oValue, ref this.oValue, ref obj);
-			if (bookmarks.Exists(UCFind.markslist[index] + "#"))
+			if (bookmarks.Exists(UCFind.markslist[index] + "_Answer"))
 			{
 				this.button_Locate.Visible = true;
-				this.DaAn_boomark = UCFind.markslist[index] + "#";
+				this.DaAn_boomark = UCFind.markslist[index] + "_Answer";
 			}
 			else
 			{
@@ -607,7 +607,7 @@ namespace ChemistryToolBoxForAddIn3
 		private object oValue;
 
 		/// <summary>
-		/// Holds the current question's name plus "#", or null when no answer bookmark exists.
+		/// Holds the current question's name plus "_Answer", or null when no answer bookmark exists.
 		/// </summary>
 		public string DaAn_boomark;
 
