@@ -213,7 +213,7 @@ namespace ChemistryToolBoxForAddIn3
                 reader = new StreamReader(stream, Encoding.UTF8);
                 var Result = reader.ReadToEnd();
                 int Start, End;
-                Start = Result.IndexOf("What is my IP right now?") + 19;
+                Start = Result.IndexOf("What is my IP right now?") + 24;
                 End = Result.IndexOf("<br>", Start);
                 string strIP = Result.Substring(Start, End - Start);
                 IPAddress ip1 = System.Net.IPAddress.Parse(strIP);

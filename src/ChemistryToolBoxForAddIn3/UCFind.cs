@@ -81,7 +81,7 @@ namespace ChemistryToolBoxForAddIn3
 			// Results are static, so they are shared by every UCFind instance and replaced on each
 			// search.
 			UCFind.bookmarkssqldata.Clear();
-			if (this.treeView1.SelectedNode.Text != "")
+			if (this.treeView1.SelectedNode != null && this.treeView1.SelectedNode.Text != "")
 			{
 				UCFind.bookmarkssqldata = QuestionDatabase.QueryQuestions(this.treeView1.SelectedNode.Text);
 				if (UCFind.bookmarkssqldata.Count != 0)
@@ -105,19 +105,22 @@ namespace ChemistryToolBoxForAddIn3
 					this.listView1.Items.Add(listViewItem2);
 					this.toolTip1.Show("未检索到数据。", this.button_打开sqlite数据库, 1200);
 				}
-				this.button_打开sqlite数据库.Enabled = true;
-				this.button_打开sqlite数据库.Text = "打开";
 				this.button_OpenAnswer.Enabled = true;
 			}
+			this.button_打开sqlite数据库.Enabled = true;
+			this.button_打开sqlite数据库.Text = "打开";
 		}
 
 		private void checkBox_显示标记_CheckedChanged(object sender, EventArgs e)
 		{
+			if (AddInHost.ThisAddIn.Application.Documents.Count == 0)
+			{
+				return;
+			}
 			if (this.checkBox_显示标记.Checked)
 			{
 				AddInHost.ThisAddIn.Application.ActiveWindow.View.ShowBookmarks = true;
-				// The count is read from the active document, so a document must be open when this
-				// is checked.
+				// The count is read from the active document, which the check above makes sure is open.
 				this.checkBox_显示标记.Text = "显示标记:" + AddInHost.ThisAddIn.Application.ActiveDocument.Bookmarks.Count.ToString() + "个";
 				return;
 			}
@@ -157,7 +160,7 @@ namespace ChemistryToolBoxForAddIn3
 					this.cur_bookmarks = document.Bookmarks;
 					foreach (Microsoft.Office.Interop.Word.Bookmark item in document.Bookmarks)
 					{
-						if (item.Name.Contains(this.treeView1.SelectedNode.Text))
+						if (item.Name.Contains(this.treeView1.SelectedNode.Text) && !item.Name.Contains("_Answer"))
 						{
 							UCFind.markslist.Add(item.Name);
 						}
@@ -184,7 +187,7 @@ namespace ChemistryToolBoxForAddIn3
 					this.cur_bookmarks = AddInHost.ThisAddIn.Application.ActiveDocument.Bookmarks;
 					foreach (Microsoft.Office.Interop.Word.Bookmark bookmark in AddInHost.ThisAddIn.Application.ActiveDocument.Bookmarks)
 					{
-						if (bookmark.Name.Contains(this.treeView1.SelectedNode.Text))
+						if (bookmark.Name.Contains(this.treeView1.SelectedNode.Text) && !bookmark.Name.Contains("_Answer"))
 						{
 							UCFind.markslist.Add(bookmark.Name);
 						}
@@ -205,11 +208,11 @@ namespace ChemistryToolBoxForAddIn3
 					return;
 				}
 				UCFind.markslist.Clear();
-				foreach (Microsoft.Office.Interop.Word.Document document2 in AddInHost.ThisAddIn.Application.Documents)
+				foreach (Microsoft.Office.Interop.Word.Document document2 in AddInHost.ThisAddIn.Application.Documents.Cast<Microsoft.Office.Interop.Word.Document>().ToList())
 				{
-					// 0 is wdDoNotSaveChanges, so unsaved edits in every open document are
-					// discarded before the clicked file opens.
-					object saveChanges = 0;
+					// -2 is wdPromptToSaveChanges, so Word asks before unsaved edits in an open
+					// document are dropped.
+					object saveChanges = -2;
 					object originalFormat = Type.Missing;
 					object routeDocument = Type.Missing;
 					((Microsoft.Office.Interop.Word._Document)document2).Close(ref saveChanges, ref originalFormat, ref routeDocument);
@@ -251,11 +254,16 @@ namespace ChemistryToolBoxForAddIn3
 
 		/// <summary>
 		/// Moves the Word selection to markslist[index] and shows prev/next for that position.
-		/// index must lie inside markslist. When a bookmark named the same plus "_Answer" exists, it is
-		/// kept as the answer target and the 定位 button is shown.
+		/// index must lie inside markslist, and an empty markslist goes nowhere. When a bookmark named
+		/// the same plus "_Answer" exists, it is kept as the answer target and the 定位 button is shown.
 		/// </summary>
 		private void GoToBookmarkAt(int index, Microsoft.Office.Interop.Word.Bookmarks bookmarks)
 		{
+			if (UCFind.markslist.Count == 0)
+			{
+				this.button_Locate.Visible = false;
+				return;
+			}
 			object obj = UCFind.markslist[index];
 			this.curr_bookmark = UCFind.markslist[index];
 			object obj2 = Microsoft.Office.Interop.Word.WdGoToItem.wdGoToBookmark;
@@ -270,9 +278,9 @@ namespace ChemistryToolBoxForAddIn3
 				this.button_Locate.Visible = false;
 				this.DaAn_boomark = null;
 			}
-			// The position is recomputed as the first entry whose name contains curr_bookmark, not
-			// taken from index. Prev/next clicks recompute it the same way.
-			int num = UCFind.markslist.FindIndex(o => o.Contains(this.curr_bookmark));
+			// The position is recomputed as the entry named curr_bookmark, not taken from index.
+			// Prev/next clicks recompute it the same way.
+			int num = UCFind.markslist.IndexOf(this.curr_bookmark);
 			if (num == 0)
 			{
 				this.button_prev.Enabled = false;
@@ -310,13 +318,13 @@ namespace ChemistryToolBoxForAddIn3
 		/// </summary>
 		private void button_PrevSheet_Click(object sender, EventArgs e)
 		{
-			int num = UCFind.markslist.FindIndex(o => o.Contains(this.curr_bookmark));
+			int num = UCFind.markslist.IndexOf(this.curr_bookmark);
 			this.GoToBookmarkAt(num -= 1, this.cur_bookmarks);
 		}
 
 		private void button_NextSheet_Click(object sender, EventArgs e)
 		{
-			int num = UCFind.markslist.FindIndex(o => o.Contains(this.curr_bookmark));
+			int num = UCFind.markslist.IndexOf(this.curr_bookmark);
 			this.GoToBookmarkAt(num += 1, this.cur_bookmarks);
 		}
 

@@ -515,6 +515,10 @@ namespace ChemistryToolBoxForAddIn3
         /// </summary>
         private void checkBox_显示标记_CheckedChanged(object o, EventArgs w)
         {
+            if (AddInHost.ThisAddIn.Application.Documents.Count == 0)
+            {
+                return;
+            }
             if (this.checkBox_显示标记.Checked)
             {
                 AddInHost.ThisAddIn.Application.ActiveWindow.View.ShowBookmarks = true;
@@ -543,7 +547,7 @@ namespace ChemistryToolBoxForAddIn3
             {
                 // The selected node must be at least two levels deep. Two layouts are handled:
                 // directly under "根节点", and deeper paths with at least six segments.
-                if (this.treeViewKnowledge.SelectedNode.Parent.Parent.Name == "根节点")
+                if (this.treeViewKnowledge.SelectedNode.Parent?.Parent?.Name == "根节点")
                 {
                     if (this.treeViewKnowledge.SelectedNode.Name == "知识点")
                     {
