@@ -114,6 +114,8 @@ namespace QuestionBank
                 }
 
             }
+            cmd.Dispose();
+            connection.Close();
             return questionList;
         }
 
@@ -179,6 +181,7 @@ namespace QuestionBank
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             List<string> listSQL = new List<string>();
@@ -235,6 +238,7 @@ namespace QuestionBank
                     }
                     catch (Exception ex)
                     {
+                        throw;
                     }
 
                 }
@@ -245,7 +249,7 @@ namespace QuestionBank
                     errorData.FileName = document.Name;
                     errorData.FileFullName = document.FullName;
                     errorData.QuestionType = parts[0];
-                    errorData.KnowledgePoint = parts[1];
+                    errorData.KnowledgePoint = parts.Count() > 1 ? parts[1] : "";
                     errorData.BookMark = listErrorItem.Replace(StringTables.StringLookup.kePZsLRkOn(1580), "");
 
                     InsertBookmark(errorData, StringTables.StringLookup.kePZsLRkOn(1590));
@@ -302,7 +306,7 @@ namespace QuestionBank
                         bookmarkData.FileName = document.Name;
                         bookmarkData.FileFullName = document.FullName;
                         bookmarkData.QuestionType = strbkmk[0];
-                        bookmarkData.KnowledgePoint = strbkmk[1];
+                        bookmarkData.KnowledgePoint = strbkmk.Count() > 1 ? strbkmk[1] : "";
                         bookmarkData.BookMark = bookmarkName.Replace(StringTables.StringLookup.kePZsLRkOn(1580), "");
                         InsertBookmark(bookmarkData, StringTables.StringLookup.kePZsLRkOn(1590));
                     }
@@ -312,6 +316,7 @@ namespace QuestionBank
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
         }
@@ -326,6 +331,7 @@ namespace QuestionBank
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             List<string> listSQL = new List<string>();
@@ -389,6 +395,7 @@ namespace QuestionBank
                     }
                     catch (Exception ex)
                     {
+                        throw;
                     }
 
                 }
@@ -401,7 +408,7 @@ namespace QuestionBank
                     errorData.FileName = document.Name;
                     errorData.FileFullName = document.FullName;
                     errorData.QuestionType = parts[0];
-                    errorData.KnowledgePoint = parts[1];
+                    errorData.KnowledgePoint = parts.Count() > 1 ? parts[1] : "";
                     errorData.BookMark = listErrorItem.Replace(StringTables.StringLookup.kePZsLRkOn(1580), "");
 
                     InsertBookmark(errorData, StringTables.StringLookup.kePZsLRkOn(1590));
@@ -461,7 +468,7 @@ namespace QuestionBank
                         bookmarkData.FileName = document.Name;
                         bookmarkData.FileFullName = document.FullName;
                         bookmarkData.QuestionType = parts[0];
-                        bookmarkData.KnowledgePoint = parts[1];
+                        bookmarkData.KnowledgePoint = parts.Count() > 1 ? parts[1] : "";
                         bookmarkData.BookMark = strbkmk.Replace(StringTables.StringLookup.kePZsLRkOn(1580), "");
                         InsertBookmark(bookmarkData, StringTables.StringLookup.kePZsLRkOn(1590));
                     }
@@ -471,6 +478,7 @@ namespace QuestionBank
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
         }
