@@ -272,6 +272,7 @@ namespace FileTreeBrowser
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
 
