@@ -22,7 +22,7 @@ namespace ChemistryToolBoxForAddIn3.Tests
                     key.SetValue("IsFirst", 5, RegistryValueKind.DWord);
                 }
                 new ThisAddIn(new Word.Application()).Startup();
-                Ribbon_ToolBox ribbon = AddInHost.KtDUL7xZw5().KF6UsQVdSq();
+                Ribbon_ToolBox ribbon = AddInHost.Ribbons.Ribbon_ToolBox;
 
                 TypeInitializationException stop = Assert.Throws<TypeInitializationException>(() => ribbon.RaiseLoad());
 

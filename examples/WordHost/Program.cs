@@ -19,7 +19,7 @@ namespace WordHost
             new ThisAddIn(application).Startup();
             try
             {
-                AddInHost.KtDUL7xZw5().KF6UsQVdSq().RaiseLoad();
+                AddInHost.Ribbons.Ribbon_ToolBox.RaiseLoad();
             }
             catch (Exception e)
             {

@@ -7,14 +7,9 @@ namespace AppInfrastructure
     /// </summary>
     public static class AddInHost
     {
-        private static readonly ThisRibbonCollection ribbons = new ThisRibbonCollection();
-
         public static ThisAddIn ThisAddIn;
 
-        public static ThisRibbonCollection KtDUL7xZw5()
-        {
-            return ribbons;
-        }
+        public static ThisRibbonCollection Ribbons { get; } = new ThisRibbonCollection();
     }
 
     /// <summary>
@@ -22,11 +17,6 @@ namespace AppInfrastructure
     /// </summary>
     public class ThisRibbonCollection
     {
-        internal Ribbon_ToolBox Ribbon_ToolBox;
-
-        public Ribbon_ToolBox KF6UsQVdSq()
-        {
-            return Ribbon_ToolBox;
-        }
+        public Ribbon_ToolBox Ribbon_ToolBox { get; internal set; }
     }
 }

@@ -60,7 +60,7 @@ namespace ChemistryToolBoxForAddIn3
         //创建窗体
         private void CreateSmartMarkPane(Window o)
         {
-            X3JoBjJYUh = AppInfrastructure.AddInHost.ThisAddIn.zT2Ux3wt9Z.Add(new UCSmartMark(), "BJPOpen", o);
+            X3JoBjJYUh = AppInfrastructure.AddInHost.ThisAddIn.CustomTaskPanes.Add(new UCSmartMark(), "BJPOpen", o);
             X3JoBjJYUh.Width = 345;
             X3JoBjJYUh.DockPosition = Office.MsoCTPDockPosition.msoCTPDockPositionLeft;
             X3JoBjJYUh.Visible = false;
@@ -68,7 +68,7 @@ namespace ChemistryToolBoxForAddIn3
         }
         private void CreateFindPane(Window o)
         {
-            E1QoXRO5Sw = AppInfrastructure.AddInHost.ThisAddIn.zT2Ux3wt9Z.Add(new UCFind(), "BJPOpen", o);
+            E1QoXRO5Sw = AppInfrastructure.AddInHost.ThisAddIn.CustomTaskPanes.Add(new UCFind(), "BJPOpen", o);
             E1QoXRO5Sw.Width = 345;
             E1QoXRO5Sw.DockPosition = Office.MsoCTPDockPosition.msoCTPDockPositionLeft;
             E1QoXRO5Sw.Visible = false;
@@ -78,7 +78,7 @@ namespace ChemistryToolBoxForAddIn3
 
         private void CreateSignInPane(Window o)
         {
-            FTpo9OJVqZ = AppInfrastructure.AddInHost.ThisAddIn.zT2Ux3wt9Z.Add(new UCSignIn(), "BJPSignIn", o);
+            FTpo9OJVqZ = AppInfrastructure.AddInHost.ThisAddIn.CustomTaskPanes.Add(new UCSignIn(), "BJPSignIn", o);
             FTpo9OJVqZ.Width = 345;
             FTpo9OJVqZ.DockPosition = Office.MsoCTPDockPosition.msoCTPDockPositionLeft;
             FTpo9OJVqZ.Visible = false;
@@ -88,16 +88,16 @@ namespace ChemistryToolBoxForAddIn3
         //窗体状态同步处理
         private void SmartMarkPane_VisibleChanged(object o, EventArgs w)
         {
-            AppInfrastructure.AddInHost.KtDUL7xZw5().KF6UsQVdSq().WMcodT9ASr.Checked = X3JoBjJYUh.Visible;
+            AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.WMcodT9ASr.Checked = X3JoBjJYUh.Visible;
         }
         private void FindPane_VisibleChanged(object o, EventArgs w)
         {
-            AppInfrastructure.AddInHost.KtDUL7xZw5().KF6UsQVdSq().qLBom8FlNW.Checked = E1QoXRO5Sw.Visible;
+            AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.qLBom8FlNW.Checked = E1QoXRO5Sw.Visible;
         }
 
         private void SignInPane_VisibleChanged(object o, EventArgs w)
         {
-            AppInfrastructure.AddInHost.KtDUL7xZw5().KF6UsQVdSq().MNSoVNH4D7.Checked = FTpo9OJVqZ.Visible;
+            AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.MNSoVNH4D7.Checked = FTpo9OJVqZ.Visible;
         }
 
 

@@ -11,7 +11,7 @@ namespace ChemistryToolBoxForAddIn3
     {
         public Word.Application Application;
 
-        public CustomTaskPaneCollection zT2Ux3wt9Z;
+        public CustomTaskPaneCollection CustomTaskPanes;
 
         public ThisAddIn(Word.Application application)
         {
@@ -24,9 +24,9 @@ namespace ChemistryToolBoxForAddIn3
         /// </summary>
         public void Startup()
         {
-            zT2Ux3wt9Z = new CustomTaskPaneCollection();
+            CustomTaskPanes = new CustomTaskPaneCollection();
             AppInfrastructure.AddInHost.ThisAddIn = this;
-            AppInfrastructure.AddInHost.KtDUL7xZw5().Ribbon_ToolBox = new Ribbon_ToolBox(new ApplicationFactory().GetRibbonFactory());
+            AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox = new Ribbon_ToolBox(new ApplicationFactory().GetRibbonFactory());
         }
     }
 }

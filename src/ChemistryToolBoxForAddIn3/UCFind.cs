@@ -62,12 +62,12 @@ namespace ChemistryToolBoxForAddIn3
 			this.listView1.View = View.Details;
 			// The knowledge-base folder under UserConfign2 is created if absent before the tree
 			// loads.
-			string text = AddInHost.KtDUL7xZw5().KF6UsQVdSq().UserConfign2 + "data/知识库/";
+			string text = AddInHost.Ribbons.Ribbon_ToolBox.UserConfign2 + "data/知识库/";
 			if (!Directory.Exists(text))
 			{
 				Directory.CreateDirectory(text);
 			}
-			this.fileTreeManager = new FileTreeManager(this.treeView1, AddInHost.KtDUL7xZw5().KF6UsQVdSq().UserConfign2 + "data/密码.accdb");
+			this.fileTreeManager = new FileTreeManager(this.treeView1, AddInHost.Ribbons.Ribbon_ToolBox.UserConfign2 + "data/密码.accdb");
 			this.fileTreeManager.LoadTreeFromXml();
 		}
 

@@ -26,8 +26,8 @@ namespace ChemistryToolBoxForAddIn3
 			if (this.textBox_密钥.Text == key)
 			{
 				Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\Word\Addins\WordAddin\" + key).Close();
-				AddInHost.KtDUL7xZw5().KF6UsQVdSq().Issign = true;
-				AddInHost.KtDUL7xZw5().KF6UsQVdSq().IsShiYong = true;
+				AddInHost.Ribbons.Ribbon_ToolBox.Issign = true;
+				AddInHost.Ribbons.Ribbon_ToolBox.IsShiYong = true;
 				return;
 			}
 			this.toolTip1.Show("激活密钥错误。", this.button_登录, 1200);

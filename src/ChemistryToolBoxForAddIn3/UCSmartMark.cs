@@ -85,7 +85,7 @@ namespace ChemistryToolBoxForAddIn3
 
         private void UCSmartMark_Load(object o, EventArgs w)
         {
-            this.knowledgeTreeManager = new FileTreeManager(this.treeViewKnowledge, AddInHost.KtDUL7xZw5().KF6UsQVdSq().UserConfign2 + "");
+            this.knowledgeTreeManager = new FileTreeManager(this.treeViewKnowledge, AddInHost.Ribbons.Ribbon_ToolBox.UserConfign2 + "");
             this.knowledgeTreeManager.LoadTreeFromXml();
             this.treeViewKnowledge.FullRowSelect = true;
             this.treeViewKnowledge.Indent = 20;
@@ -145,7 +145,7 @@ namespace ChemistryToolBoxForAddIn3
             this.labelConnectedFile.Text = "连接文件：";
             // The paper tree is built by walking this path. It is created when absent so
             // BuildDirectoryTree always has a directory to read.
-            string sourceFileName = AddInHost.KtDUL7xZw5().KF6UsQVdSq().UserConfign_ShiJuan + @"智能眼.mdb";
+            string sourceFileName = AddInHost.Ribbons.Ribbon_ToolBox.UserConfign_ShiJuan + @"智能眼.mdb";
             if (!System.IO.Directory.Exists(sourceFileName))
             {
                 System.IO.Directory.CreateDirectory(sourceFileName);

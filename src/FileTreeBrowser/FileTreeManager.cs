@@ -262,7 +262,7 @@ namespace FileTreeBrowser
         public static void EnsureUserTreeFile()
         {
 
-            var ConfigNode = AppInfrastructure.AddInHost.KtDUL7xZw5().KF6UsQVdSq();
+            var ConfigNode = AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox;
             string folderPath = ConfigNode.UserConfign2 + StringTables.StringLookup.kePZsLRkOn(20820);
             if (!Directory.Exists(folderPath))
             {

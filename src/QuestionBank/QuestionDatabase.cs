@@ -8,7 +8,7 @@ namespace QuestionBank
 {
     class QuestionDatabase
     {
-        public static string DatabasePath = AppInfrastructure.AddInHost.KtDUL7xZw5().KF6UsQVdSq().UserConfign2 + StringTables.StringLookup.kePZsLRkOn(1900);
+        public static string DatabasePath = AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.UserConfign2 + StringTables.StringLookup.kePZsLRkOn(1900);
         public static string ConnectionString = StringTables.StringLookup.kePZsLRkOn(1948) + DatabasePath;
         static List<ChemistryToolBoxForAddIn3.sqldata> questionList = new List<ChemistryToolBoxForAddIn3.sqldata>();
         public static SQLiteConnection connection;
@@ -20,15 +20,15 @@ namespace QuestionBank
 
         public static void EnsureDatabase()
         {
-            if (!System.IO.Directory.Exists(AppInfrastructure.AddInHost.KtDUL7xZw5().KF6UsQVdSq().UserConfign2 + StringTables.StringLookup.kePZsLRkOn(236)))
+            if (!System.IO.Directory.Exists(AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.UserConfign2 + StringTables.StringLookup.kePZsLRkOn(236)))
             {
                 try
                 {
-                    System.IO.Directory.CreateDirectory(AppInfrastructure.AddInHost.KtDUL7xZw5().KF6UsQVdSq().UserConfign2 + StringTables.StringLookup.kePZsLRkOn(236));
+                    System.IO.Directory.CreateDirectory(AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.UserConfign2 + StringTables.StringLookup.kePZsLRkOn(236));
                 }
                 catch (Exception ex)
                 {
-                    throw new Exception(StringTables.StringLookup.kePZsLRkOn(254) + AppInfrastructure.AddInHost.KtDUL7xZw5().KF6UsQVdSq().UserConfign2 + StringTables.StringLookup.kePZsLRkOn(270) + ex.Message);
+                    throw new Exception(StringTables.StringLookup.kePZsLRkOn(254) + AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.UserConfign2 + StringTables.StringLookup.kePZsLRkOn(270) + ex.Message);
                 }
             }
             if (!System.IO.File.Exists(DatabasePath))
