@@ -36,7 +36,7 @@ namespace ChemistryToolBoxForAddIn3
         #endregion
 
         //窗体加载处理
-        private void Ribbon_ToolBox_Load(object o, RibbonUIEventArgs w)
+        private void Ribbon_ToolBox_Load(object sender, RibbonUIEventArgs e)
         {
             if (CheckLogin())
             {
@@ -58,46 +58,46 @@ namespace ChemistryToolBoxForAddIn3
         }
 
         //创建窗体
-        private void CreateSmartMarkPane(Window o)
+        private void CreateSmartMarkPane(Window window)
         {
-            X3JoBjJYUh = AppInfrastructure.AddInHost.ThisAddIn.CustomTaskPanes.Add(new UCSmartMark(), "BJPOpen", o);
-            X3JoBjJYUh.Width = 345;
-            X3JoBjJYUh.DockPosition = Office.MsoCTPDockPosition.msoCTPDockPositionLeft;
-            X3JoBjJYUh.Visible = false;
-            X3JoBjJYUh.VisibleChanged += new EventHandler(SmartMarkPane_VisibleChanged);
+            smartMarkPane = AppInfrastructure.AddInHost.ThisAddIn.CustomTaskPanes.Add(new UCSmartMark(), "BJPOpen", window);
+            smartMarkPane.Width = 345;
+            smartMarkPane.DockPosition = Office.MsoCTPDockPosition.msoCTPDockPositionLeft;
+            smartMarkPane.Visible = false;
+            smartMarkPane.VisibleChanged += new EventHandler(SmartMarkPane_VisibleChanged);
         }
-        private void CreateFindPane(Window o)
+        private void CreateFindPane(Window window)
         {
-            E1QoXRO5Sw = AppInfrastructure.AddInHost.ThisAddIn.CustomTaskPanes.Add(new UCFind(), "BJPOpen", o);
-            E1QoXRO5Sw.Width = 345;
-            E1QoXRO5Sw.DockPosition = Office.MsoCTPDockPosition.msoCTPDockPositionLeft;
-            E1QoXRO5Sw.Visible = false;
-            E1QoXRO5Sw.VisibleChanged += new EventHandler(FindPane_VisibleChanged);
+            findPane = AppInfrastructure.AddInHost.ThisAddIn.CustomTaskPanes.Add(new UCFind(), "BJPOpen", window);
+            findPane.Width = 345;
+            findPane.DockPosition = Office.MsoCTPDockPosition.msoCTPDockPositionLeft;
+            findPane.Visible = false;
+            findPane.VisibleChanged += new EventHandler(FindPane_VisibleChanged);
 
         }
 
-        private void CreateSignInPane(Window o)
+        private void CreateSignInPane(Window window)
         {
-            FTpo9OJVqZ = AppInfrastructure.AddInHost.ThisAddIn.CustomTaskPanes.Add(new UCSignIn(), "BJPSignIn", o);
-            FTpo9OJVqZ.Width = 345;
-            FTpo9OJVqZ.DockPosition = Office.MsoCTPDockPosition.msoCTPDockPositionLeft;
-            FTpo9OJVqZ.Visible = false;
-            FTpo9OJVqZ.VisibleChanged += new EventHandler(SignInPane_VisibleChanged);
+            signInPane = AppInfrastructure.AddInHost.ThisAddIn.CustomTaskPanes.Add(new UCSignIn(), "BJPSignIn", window);
+            signInPane.Width = 345;
+            signInPane.DockPosition = Office.MsoCTPDockPosition.msoCTPDockPositionLeft;
+            signInPane.Visible = false;
+            signInPane.VisibleChanged += new EventHandler(SignInPane_VisibleChanged);
         }
 
         //窗体状态同步处理
-        private void SmartMarkPane_VisibleChanged(object o, EventArgs w)
+        private void SmartMarkPane_VisibleChanged(object sender, EventArgs e)
         {
-            AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.WMcodT9ASr.Checked = X3JoBjJYUh.Visible;
+            AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.toggleButton_SmartMark.Checked = smartMarkPane.Visible;
         }
-        private void FindPane_VisibleChanged(object o, EventArgs w)
+        private void FindPane_VisibleChanged(object sender, EventArgs e)
         {
-            AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.qLBom8FlNW.Checked = E1QoXRO5Sw.Visible;
+            AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.toggleButton_Find.Checked = findPane.Visible;
         }
 
-        private void SignInPane_VisibleChanged(object o, EventArgs w)
+        private void SignInPane_VisibleChanged(object sender, EventArgs e)
         {
-            AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.MNSoVNH4D7.Checked = FTpo9OJVqZ.Visible;
+            AppInfrastructure.AddInHost.Ribbons.Ribbon_ToolBox.toggleButton_SignIn.Checked = signInPane.Visible;
         }
 
 
@@ -105,27 +105,27 @@ namespace ChemistryToolBoxForAddIn3
         #endregion
         #region 菜单
         //智能标注
-        private void SmartMarkButton_Click(object o, RibbonControlEventArgs w)
+        private void SmartMarkButton_Click(object sender, RibbonControlEventArgs e)
         {
-            if (E1QoXRO5Sw.Visible || FTpo9OJVqZ.Visible)
+            if (findPane.Visible || signInPane.Visible)
             {
-                E1QoXRO5Sw.Visible = false;
-                FTpo9OJVqZ.Visible = false;
+                findPane.Visible = false;
+                signInPane.Visible = false;
             }
-            X3JoBjJYUh.Visible = WMcodT9ASr.Checked;
+            smartMarkPane.Visible = toggleButton_SmartMark.Checked;
         }
 
         //搜索
-        private void FindButton_Click(object o, RibbonControlEventArgs w)
+        private void FindButton_Click(object sender, RibbonControlEventArgs e)
         {
             if (IsShiYong)
             {
-                if (X3JoBjJYUh.Visible || FTpo9OJVqZ.Visible)
+                if (smartMarkPane.Visible || signInPane.Visible)
                 {
-                    X3JoBjJYUh.Visible = false;
-                    FTpo9OJVqZ.Visible = false;
+                    smartMarkPane.Visible = false;
+                    signInPane.Visible = false;
                 }
-                E1QoXRO5Sw.Visible = qLBom8FlNW.Checked;
+                findPane.Visible = toggleButton_Find.Checked;
             }
             else
             {
@@ -134,14 +134,14 @@ namespace ChemistryToolBoxForAddIn3
         }
 
         //登录
-        private void SignInButton_Click(object o, RibbonControlEventArgs w)
+        private void SignInButton_Click(object sender, RibbonControlEventArgs e)
         {
-            if (E1QoXRO5Sw.Visible || X3JoBjJYUh.Visible)
+            if (findPane.Visible || smartMarkPane.Visible)
             {
-                X3JoBjJYUh.Visible = false;
-                E1QoXRO5Sw.Visible = false;
+                smartMarkPane.Visible = false;
+                findPane.Visible = false;
             }
-            FTpo9OJVqZ.Visible = MNSoVNH4D7.Checked;
+            signInPane.Visible = toggleButton_SignIn.Checked;
         }
         #endregion
 
@@ -367,12 +367,12 @@ namespace ChemistryToolBoxForAddIn3
         internal RibbonLabel infoLabelThree;
         internal RibbonLabel infoLabelFour;
         internal RibbonSeparator infoSeparator;
-        internal RibbonToggleButton WMcodT9ASr;
-        internal RibbonToggleButton qLBom8FlNW;
-        internal RibbonToggleButton MNSoVNH4D7;
-        private Microsoft.Office.Tools.CustomTaskPane X3JoBjJYUh;
-        private Microsoft.Office.Tools.CustomTaskPane E1QoXRO5Sw;
-        private Microsoft.Office.Tools.CustomTaskPane FTpo9OJVqZ;
+        internal RibbonToggleButton toggleButton_SmartMark;
+        internal RibbonToggleButton toggleButton_Find;
+        internal RibbonToggleButton toggleButton_SignIn;
+        private Microsoft.Office.Tools.CustomTaskPane smartMarkPane;
+        private Microsoft.Office.Tools.CustomTaskPane findPane;
+        private Microsoft.Office.Tools.CustomTaskPane signInPane;
 
         public Ribbon_ToolBox(RibbonFactory factory)
             : base(factory)
@@ -393,11 +393,11 @@ namespace ChemistryToolBoxForAddIn3
         {
             toolBoxTab = Factory.CreateRibbonTab();
             toolBoxGroup = Factory.CreateRibbonGroup();
-            WMcodT9ASr = Factory.CreateRibbonToggleButton();
+            toggleButton_SmartMark = Factory.CreateRibbonToggleButton();
             separatorOne = Factory.CreateRibbonSeparator();
-            qLBom8FlNW = Factory.CreateRibbonToggleButton();
+            toggleButton_Find = Factory.CreateRibbonToggleButton();
             separatorTwo = Factory.CreateRibbonSeparator();
-            MNSoVNH4D7 = Factory.CreateRibbonToggleButton();
+            toggleButton_SignIn = Factory.CreateRibbonToggleButton();
             infoGroup = Factory.CreateRibbonGroup();
             infoLabelOne = Factory.CreateRibbonLabel();
             infoLabelTwo = Factory.CreateRibbonLabel();
@@ -418,48 +418,48 @@ namespace ChemistryToolBoxForAddIn3
             //
             // toolBoxGroup
             //
-            toolBoxGroup.Items.Add(WMcodT9ASr);
+            toolBoxGroup.Items.Add(toggleButton_SmartMark);
             toolBoxGroup.Items.Add(separatorOne);
-            toolBoxGroup.Items.Add(qLBom8FlNW);
+            toolBoxGroup.Items.Add(toggleButton_Find);
             toolBoxGroup.Items.Add(separatorTwo);
-            toolBoxGroup.Items.Add(MNSoVNH4D7);
+            toolBoxGroup.Items.Add(toggleButton_SignIn);
             toolBoxGroup.Label = "工具";
             toolBoxGroup.Name = "group1";
             //
-            // WMcodT9ASr
+            // toggleButton_SmartMark
             //
-            WMcodT9ASr.ControlSize = Office.RibbonControlSize.RibbonControlSizeLarge;
-            WMcodT9ASr.Image = Properties.Resources.W8tUK3Tf2u();
-            WMcodT9ASr.Label = "智能标注";
-            WMcodT9ASr.Name = "toggleButton_SmartMark";
-            WMcodT9ASr.ShowImage = true;
-            WMcodT9ASr.Click += new RibbonControlEventHandler(SmartMarkButton_Click);
+            toggleButton_SmartMark.ControlSize = Office.RibbonControlSize.RibbonControlSizeLarge;
+            toggleButton_SmartMark.Image = Properties.Resources.W8tUK3Tf2u();
+            toggleButton_SmartMark.Label = "智能标注";
+            toggleButton_SmartMark.Name = "toggleButton_SmartMark";
+            toggleButton_SmartMark.ShowImage = true;
+            toggleButton_SmartMark.Click += new RibbonControlEventHandler(SmartMarkButton_Click);
             //
             // separatorOne
             //
             separatorOne.Name = "separator1";
             //
-            // qLBom8FlNW
+            // toggleButton_Find
             //
-            qLBom8FlNW.ControlSize = Office.RibbonControlSize.RibbonControlSizeLarge;
-            qLBom8FlNW.Image = Properties.Resources.搜索;
-            qLBom8FlNW.Label = "搜索";
-            qLBom8FlNW.Name = "toggleButton_Find";
-            qLBom8FlNW.ShowImage = true;
-            qLBom8FlNW.Click += new RibbonControlEventHandler(FindButton_Click);
+            toggleButton_Find.ControlSize = Office.RibbonControlSize.RibbonControlSizeLarge;
+            toggleButton_Find.Image = Properties.Resources.搜索;
+            toggleButton_Find.Label = "搜索";
+            toggleButton_Find.Name = "toggleButton_Find";
+            toggleButton_Find.ShowImage = true;
+            toggleButton_Find.Click += new RibbonControlEventHandler(FindButton_Click);
             //
             // separatorTwo
             //
             separatorTwo.Name = "separator2";
             //
-            // MNSoVNH4D7
+            // toggleButton_SignIn
             //
-            MNSoVNH4D7.ControlSize = Office.RibbonControlSize.RibbonControlSizeLarge;
-            MNSoVNH4D7.Image = Properties.Resources.rSMUBJdJIo();
-            MNSoVNH4D7.Label = "登录";
-            MNSoVNH4D7.Name = "toggleButton_SignIn";
-            MNSoVNH4D7.ShowImage = true;
-            MNSoVNH4D7.Click += new RibbonControlEventHandler(SignInButton_Click);
+            toggleButton_SignIn.ControlSize = Office.RibbonControlSize.RibbonControlSizeLarge;
+            toggleButton_SignIn.Image = Properties.Resources.rSMUBJdJIo();
+            toggleButton_SignIn.Label = "登录";
+            toggleButton_SignIn.Name = "toggleButton_SignIn";
+            toggleButton_SignIn.ShowImage = true;
+            toggleButton_SignIn.Click += new RibbonControlEventHandler(SignInButton_Click);
             //
             // infoGroup
             //
