@@ -1,11 +1,5 @@
 namespace ChemistryToolBoxForAddIn3
 {
- using System.Runtime.CompilerServices;
- using System.Runtime;
- using Microsoft.Win32.SafeHandles;
- using System.Data.SQLite;
- using System.Security.Cryptography.X509Certificates;
- using System.Resources;
  /// <summary>
  /// Plain mutable holder for one question's details. Every field is a string that stays null until
  /// set, and no setter checks or trims its value, so callers must handle null or empty fields.
@@ -18,85 +12,61 @@ namespace ChemistryToolBoxForAddIn3
   /// </summary>
   public string FileName
   {
-    // NoInlining keeps each accessor a separate call frame for the JIT, so accessors show up in
-    // stack traces and profilers. It does not change the stored value.
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     // Copying to a local before returning behaves the same as returning the field directly.
-     string current = fileName;
-     
-     return current;
+     return fileName;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     fileName = newValue;
+     fileName = value;
     }
   }
   private string fileFullName;
   public string FileFullName
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = fileFullName;
-     return current;
+     return fileFullName;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     fileFullName = newValue;
+     fileFullName = value;
     }
   }
   private string questionType;
   public string QuestionType
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = questionType;
-     return current;
+     return questionType;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     questionType = newValue;
+     questionType = value;
     }
   }
   private string knowledgePoint;
   public string KnowledgePoint
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = knowledgePoint;
-     return current;
+     return knowledgePoint;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     knowledgePoint = newValue;
+     knowledgePoint = value;
     }
   }
   private string bookMark;
   public string BookMark
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = bookMark;
-     return current;
+     return bookMark;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     bookMark = newValue;
+     bookMark = value;
     }
   }
   private string bookMarkDaAn;
@@ -105,17 +75,13 @@ namespace ChemistryToolBoxForAddIn3
   /// </summary>
   public string BookMarkDaAn
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = bookMarkDaAn;
-     return current;
+     return bookMarkDaAn;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     bookMarkDaAn = newValue;
+     bookMarkDaAn = value;
     }
   }
   private string year;
@@ -124,97 +90,73 @@ namespace ChemistryToolBoxForAddIn3
   /// </summary>
   public string Year
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = year;
-     return current;
+     return year;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     this.year = newValue;
+     year = value;
     }
   }
   private string quXian;
   public string QuXian
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = quXian;
-     return current;
+     return quXian;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     quXian = newValue;
+     quXian = value;
     }
   }
   private string nianJi;
   public string NianJi
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = nianJi;
-     return current;
+     return nianJi;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     nianJi = newValue;
+     nianJi = value;
     }
   }
   private string semester;
   public string Semester
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = semester;
-     return current;
+     return semester;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     semester = newValue;
+     semester = value;
     }
   }
   private string xueDuan;
   public string XueDuan
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = xueDuan;
-     return current;
+     return xueDuan;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     xueDuan = newValue;
+     xueDuan = value;
     }
   }
   private string book;
   public string Book
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = book;
-     return current;
+     return book;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     book = newValue;
+     book = value;
     }
   }
   private string zhang;
@@ -223,33 +165,25 @@ namespace ChemistryToolBoxForAddIn3
   /// </summary>
   public string Zhang
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = zhang;
-     return current;
+     return zhang;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     zhang = newValue;
+     zhang = value;
     }
   }
   private string section;
   public string Section
   {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-     string current = section;
-     return current;
+     return section;
     }
-    [MethodImpl(MethodImplOptions.NoInlining)]
     set
     {
-     string newValue = value;
-     section = newValue;
+     section = value;
     }
   }
  }
