@@ -330,20 +330,18 @@ namespace ChemistryToolBoxForAddIn3
                                 // closed with the same 0, so Word raises no save prompt.
                                 if (document.Name.Contains("智能眼_临时"))
                                 {
-                                    Document document2 = document;
                                     object saveChanges = 0;
                                     object originalFormat = Type.Missing;
                                     object routeDocument = Type.Missing;
-                                    document2.Close(ref saveChanges, ref originalFormat, ref routeDocument);
+                                    document.Close(ref saveChanges, ref originalFormat, ref routeDocument);
                                 }
                                 else
                                 {
                                     document.Save();
-                                    Document document3 = document;
-                                    object originalFormat = 0;
+                                    object saveChanges = 0;
+                                    object originalFormat = Type.Missing;
                                     object routeDocument = Type.Missing;
-                                    object saveChanges = Type.Missing;
-                                    document3.Close(ref originalFormat, ref routeDocument, ref saveChanges);
+                                    document.Close(ref saveChanges, ref originalFormat, ref routeDocument);
                                 }
                             }
                             // The node's Name, not its Text, carries the path handed to
@@ -561,10 +559,9 @@ namespace ChemistryToolBoxForAddIn3
                         {
                             int num2 = this.random.Next();
                             this.curr_bookmark = (strArray2[2] + "_" + this.treeViewKnowledge.SelectedNode.Text) + "_" + num2.ToString();
-                            Bookmarks bookmarks3 = AddInHost.ThisAddIn.Application.Selection.Bookmarks;
-                            string name = this.curr_bookmark;
+                            Bookmarks bookmarks = AddInHost.ThisAddIn.Application.Selection.Bookmarks;
                             object range = Type.Missing;
-                            bookmarks3.Add(name, ref range);
+                            bookmarks.Add(this.curr_bookmark, ref range);
                             // Saving right after adding the bookmark means the file on disk
                             // already holds it when the row with FileFullName is inserted.
                             AddInHost.ThisAddIn.Application.ActiveDocument.Save();
@@ -580,17 +577,15 @@ namespace ChemistryToolBoxForAddIn3
                                 Semester = this.textBoxSemester.Text.Trim(),
                                 XueDuan = this.textBoxStage.Text.Trim()
                             };
-                            sqldata sqldata6 = sqldata5;
                             this.curr_data = sqldata5;
-                            QuestionDatabase.InsertQuestion(sqldata6);
+                            QuestionDatabase.InsertQuestion(sqldata5);
                         }
                         else
                         {
                             this.curr_bookmark = (strArray2[2] + "_" + this.treeViewKnowledge.SelectedNode.Text);
-                            Bookmarks bookmarks4 = AddInHost.ThisAddIn.Application.Selection.Bookmarks;
-                            string name = this.curr_bookmark;
+                            Bookmarks bookmarks = AddInHost.ThisAddIn.Application.Selection.Bookmarks;
                             object range = Type.Missing;
-                            bookmarks4.Add(name, ref range);
+                            bookmarks.Add(this.curr_bookmark, ref range);
                             AddInHost.ThisAddIn.Application.ActiveDocument.Save();
                             sqldata sqldata7 = new sqldata {
                                 FileName = AddInHost.ThisAddIn.Application.ActiveDocument.Name,
@@ -604,9 +599,8 @@ namespace ChemistryToolBoxForAddIn3
                                 Semester = this.textBoxSemester.Text.Trim(),
                                 XueDuan = this.textBoxStage.Text.Trim()
                             };
-                            sqldata sqldata8 = sqldata7;
                             this.curr_data = sqldata7;
-                            QuestionDatabase.InsertQuestion(sqldata8);
+                            QuestionDatabase.InsertQuestion(sqldata7);
                         }
                         if (AddInHost.ThisAddIn.Application.ActiveWindow.View.ShowBookmarks)
                         {
@@ -649,10 +643,9 @@ namespace ChemistryToolBoxForAddIn3
                     {
                         int num3 = this.random.Next();
                         this.curr_bookmark = (strArray[5] + "_" + this.treeViewKnowledge.SelectedNode.Text) + "_" + num3.ToString();
-                        Bookmarks bookmarks1 = AddInHost.ThisAddIn.Application.Selection.Bookmarks;
-                        string name = this.curr_bookmark;
+                        Bookmarks bookmarks = AddInHost.ThisAddIn.Application.Selection.Bookmarks;
                         object range = Type.Missing;
-                        bookmarks1.Add(name, ref range);
+                        bookmarks.Add(this.curr_bookmark, ref range);
                         AddInHost.ThisAddIn.Application.ActiveDocument.Save();
                         sqldata sqldata = new sqldata {
                             FileName = AddInHost.ThisAddIn.Application.ActiveDocument.Name,
@@ -669,17 +662,15 @@ namespace ChemistryToolBoxForAddIn3
                             Semester = this.textBoxSemester.Text.Trim(),
                             XueDuan = this.textBoxStage.Text.Trim()
                         };
-                        sqldata sqldata2 = sqldata;
                         this.curr_data = sqldata;
-                        QuestionDatabase.InsertQuestion(sqldata2);
+                        QuestionDatabase.InsertQuestion(sqldata);
                     }
                     else
                     {
                         this.curr_bookmark = (strArray[5] + "_" + this.treeViewKnowledge.SelectedNode.Text);
-                        Bookmarks bookmarks2 = AddInHost.ThisAddIn.Application.Selection.Bookmarks;
-                        string name = this.curr_bookmark;
+                        Bookmarks bookmarks = AddInHost.ThisAddIn.Application.Selection.Bookmarks;
                         object range = Type.Missing;
-                        bookmarks2.Add(name, ref range);
+                        bookmarks.Add(this.curr_bookmark, ref range);
                         AddInHost.ThisAddIn.Application.ActiveDocument.Save();
                         sqldata sqldata3 = new sqldata {
                             FileName = AddInHost.ThisAddIn.Application.ActiveDocument.Name,
@@ -696,9 +687,8 @@ namespace ChemistryToolBoxForAddIn3
                             Semester = this.textBoxSemester.Text.Trim(),
                             XueDuan = this.textBoxStage.Text.Trim()
                         };
-                        sqldata sqldata4 = sqldata3;
                         this.curr_data = sqldata3;
-                        QuestionDatabase.InsertQuestion(sqldata4);
+                        QuestionDatabase.InsertQuestion(sqldata3);
                     }
                     if (AddInHost.ThisAddIn.Application.ActiveWindow.View.ShowBookmarks)
                     {
