@@ -347,30 +347,16 @@ namespace ChemistryToolBoxForAddIn3
                             // The node's Name, not its Text, carries the path handed to
                             // Documents.Open.
                             object fileName = this.treeViewPapers.SelectedNode.Name;
-                            object view = Type.Missing;
-                            object visible = Type.Missing;
-                            object openAndRepair = Type.Missing;
-                            object encoding = Type.Missing;
-                            object writePasswordDocument = Type.Missing;
-                            object addToRecentFiles = Type.Missing;
-                            object revert = Type.Missing;
-                            object isReadOnly = Type.Missing;
-                            object openConflictDocument = Type.Missing;
-                            object documentDirection = Type.Missing;
-                            object noEncodingDialog = Type.Missing;
-                            object xMLTransform = Type.Missing;
-                            object reReadOnly = Type.Missing;
-                            object passwordEncryptionFileProperties = Type.Missing;
+                            object missing = Type.Missing;
                             // Only the file name carries a value. Every other argument is
-                            // Type.Missing, so Word's defaults apply whatever the variables are
-                            // called or where they sit.
-                            Document document4 = AddInHost.ThisAddIn.Application.Documents.Open(ref fileName, ref visible, ref isReadOnly, ref addToRecentFiles, ref passwordEncryptionFileProperties, ref revert, ref writePasswordDocument, ref passwordEncryptionFileProperties, ref reReadOnly, ref encoding, ref xMLTransform, ref view, ref visible, ref openAndRepair, ref documentDirection, ref noEncodingDialog);
+                            // Type.Missing, so Word's defaults apply.
+                            Document document4 = AddInHost.ThisAddIn.Application.Documents.Open(ref fileName, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
                             ListFormat listFormat = document4.Content.ListFormat;
-                            noEncodingDialog = Type.Missing;
+                            missing = Type.Missing;
                             // Automatic list numbers become ordinary characters in the document.
                             // Question numbers therefore stay in the text that later bookmarks
                             // cover.
-                            listFormat.ConvertNumbersToText(ref noEncodingDialog);
+                            listFormat.ConvertNumbersToText(ref missing);
                             // Fills the five info boxes from the file name, including its
                             // extension.
                             this.ParseFileNameInfo(document4.Name);
@@ -409,25 +395,12 @@ namespace ChemistryToolBoxForAddIn3
             else if (this.treeViewPapers.SelectedNode != null)
             {
                 // Node Name is the file path, as in the branch above.
-                object Filename = this.treeViewPapers.SelectedNode.Name;
-                object visible = Type.Missing;
-                object addToRecentFiles = Type.Missing;
-                object isReadOnly = Type.Missing;
-                object passwordEncryptionFileProperties = Type.Missing;
-                object revert = Type.Missing;
-                object writePasswordDocument = Type.Missing;
-                object xMLTransform = Type.Missing;
-                object repair = Type.Missing;
-                object view = Type.Missing;
-                object documentDirection = Type.Missing;
-                object noEncodingDialog = Type.Missing;
-                object encoding = Type.Missing;
-                object reReadOnly = Type.Missing;
-                object engin = Type.Missing;
-                Document document5 = AddInHost.ThisAddIn.Application.Documents.Open(ref Filename, ref reReadOnly, ref isReadOnly, ref addToRecentFiles, ref passwordEncryptionFileProperties, ref revert, ref writePasswordDocument, ref passwordEncryptionFileProperties, ref xMLTransform, ref encoding, ref noEncodingDialog, ref documentDirection, ref repair, ref view, ref engin, ref visible);
+                object fileName = this.treeViewPapers.SelectedNode.Name;
+                object missing = Type.Missing;
+                Document document5 = AddInHost.ThisAddIn.Application.Documents.Open(ref fileName, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
                 ListFormat format2 = document5.Content.ListFormat;
-                noEncodingDialog = Type.Missing;
-                format2.ConvertNumbersToText(ref noEncodingDialog);
+                missing = Type.Missing;
+                format2.ConvertNumbersToText(ref missing);
                 if (AddInHost.ThisAddIn.Application.ActiveWindow.View.ShowBookmarks)
                 {
                     this.checkBox_显示标记.CheckState = CheckState.Checked;
