@@ -83,7 +83,7 @@ namespace ChemistryToolBoxForAddIn3
             this.InitializeComponent();
         }
 
-        private void UCSmartMark_Load(object o, EventArgs w)
+        private void UCSmartMark_Load(object sender, EventArgs e)
         {
             this.knowledgeTreeManager = new FileTreeManager(this.treeViewKnowledge, AddInHost.Ribbons.Ribbon_ToolBox.UserConfign2 + "");
             this.knowledgeTreeManager.LoadTreeFromXml();
@@ -154,7 +154,7 @@ namespace ChemistryToolBoxForAddIn3
             this.paperTreeManager.BuildDirectoryTree();
         }
 
-        private void buttonNewGroup_Click(object o, EventArgs w)
+        private void buttonNewGroup_Click(object sender, EventArgs e)
         {
             if (this.treeViewKnowledge.SelectedNode != null)
             {
@@ -190,7 +190,7 @@ namespace ChemistryToolBoxForAddIn3
         /// <summary>
         /// Only empty groups are removed. A group with any child shows a message instead.
         /// </summary>
-        private void buttonDeleteGroup_Click(object o, EventArgs w)
+        private void buttonDeleteGroup_Click(object sender, EventArgs e)
         {
             if (this.treeViewKnowledge.SelectedNode != null)
             {
@@ -216,7 +216,7 @@ namespace ChemistryToolBoxForAddIn3
             }
         }
 
-        private void buttonNewPoint_Click(object o, EventArgs w)
+        private void buttonNewPoint_Click(object sender, EventArgs e)
         {
             if (this.treeViewKnowledge.SelectedNode != null)
             {
@@ -247,7 +247,7 @@ namespace ChemistryToolBoxForAddIn3
             }
         }
 
-        private void buttonDeletePoint_Click(object o, EventArgs w)
+        private void buttonDeletePoint_Click(object sender, EventArgs e)
         {
             if (this.treeViewKnowledge.SelectedNode != null)
             {
@@ -268,7 +268,7 @@ namespace ChemistryToolBoxForAddIn3
             }
         }
 
-        private void buttonSave_Click(object o, EventArgs w)
+        private void buttonSave_Click(object sender, EventArgs e)
         {
             if (this.knowledgeTreeManager.SaveTreeToFile())
             {
@@ -280,7 +280,7 @@ namespace ChemistryToolBoxForAddIn3
         /// Tree editing buttons are usable only while "管理" is checked. Load starts with it
         /// unchecked and the buttons disabled.
         /// </summary>
-        private void checkBoxManage_CheckedChanged(object o, EventArgs w)
+        private void checkBoxManage_CheckedChanged(object sender, EventArgs e)
         {
             if (this.checkBoxManage.Checked)
             {
@@ -300,14 +300,14 @@ namespace ChemistryToolBoxForAddIn3
             }
         }
 
-        private void treeViewPapers_MouseDown(object o, MouseEventArgs w)
+        private void treeViewPapers_MouseDown(object sender, MouseEventArgs e)
         {
             // MouseDown runs before TreeView moves its own selection, so a left click selects the
             // node under the cursor here. An empty area yields null and clears the selection.
             // Other buttons keep the previous selection.
-            if (w.Button == MouseButtons.Left)
+            if (e.Button == MouseButtons.Left)
             {
-                Point point = new Point(w.X, w.Y);
+                Point point = new Point(e.X, e.Y);
                 TreeNode nodeAt = this.treeViewPapers.GetNodeAt(point);
                 this.treeViewPapers.SelectedNode = nodeAt;
             }
@@ -421,7 +421,7 @@ namespace ChemistryToolBoxForAddIn3
         /// "上学期东区", grade "高" then "17342", semester "7000948" then "7000949", stage "期中统考" then
         /// "2019".
         /// </summary>
-        private void ParseFileNameInfo(string o)
+        private void ParseFileNameInfo(string fileName)
         {
             this.textBoxYear.Text = "";
             this.textBoxDistrict.Text = "";
@@ -430,53 +430,53 @@ namespace ChemistryToolBoxForAddIn3
             this.textBoxStage.Text = "";
             // With two year matches, "上" picks the first and "下" the second. If both appear, "下"
             // wins. If neither appears, or there are three or more matches, the year stays empty.
-            if (Regex.Matches(o, @"(20)\d{2}").Count == 2)
+            if (Regex.Matches(fileName, @"(20)\d{2}").Count == 2)
             {
-                if (Regex.IsMatch(o, "上"))
+                if (Regex.IsMatch(fileName, "上"))
                 {
-                    this.textBoxYear.Text = Regex.Matches(o, @"(20)\d{2}")[0].Value;
+                    this.textBoxYear.Text = Regex.Matches(fileName, @"(20)\d{2}")[0].Value;
                 }
-                if (Regex.IsMatch(o, "下"))
+                if (Regex.IsMatch(fileName, "下"))
                 {
-                    this.textBoxYear.Text = Regex.Matches(o, @"(20)\d{2}")[1].Value;
+                    this.textBoxYear.Text = Regex.Matches(fileName, @"(20)\d{2}")[1].Value;
                 }
             }
-            if (Regex.Matches(o, @"(20)\d{2}").Count == 1)
+            if (Regex.Matches(fileName, @"(20)\d{2}").Count == 1)
             {
-                this.textBoxYear.Text = Regex.Match(o, @"(20)\d{2}").Value;
+                this.textBoxYear.Text = Regex.Match(fileName, @"(20)\d{2}").Value;
             }
             // [^\x00-\xff] matches any character above U+00FF. The match begins at the first such
             // run and reaches back from its last "区" or "市", so any CJK text before the district
             // name is included.
-            if (Regex.IsMatch(o, @"([^\x00-\xff]{1,})((区)|(市))"))
+            if (Regex.IsMatch(fileName, @"([^\x00-\xff]{1,})((区)|(市))"))
             {
-                this.textBoxDistrict.Text = Regex.Match(o, @"([^\x00-\xff]{1,})((区)|(市))").Value;
+                this.textBoxDistrict.Text = Regex.Match(fileName, @"([^\x00-\xff]{1,})((区)|(市))").Value;
             }
-            if (Regex.IsMatch(o, "(高)"))
+            if (Regex.IsMatch(fileName, "(高)"))
             {
-                this.textBoxGrade.Text = Regex.Match(o, "(高)").Value;
+                this.textBoxGrade.Text = Regex.Match(fileName, "(高)").Value;
             }
             // Any "上" or "下" anywhere in the name counts, not only a semester marker.
-            if (Regex.IsMatch(o, "上"))
+            if (Regex.IsMatch(fileName, "上"))
             {
                 this.textBoxSemester.Text = "7000948";
             }
-            if (Regex.IsMatch(o, "下"))
+            if (Regex.IsMatch(fileName, "下"))
             {
                 this.textBoxSemester.Text = "7000949";
             }
             // Takes exactly the two non-digit characters before "统考", e.g. "期中统考".
-            if (Regex.IsMatch(o, @"([^0-9]{2,2})(统考)"))
+            if (Regex.IsMatch(fileName, @"([^0-9]{2,2})(统考)"))
             {
-                this.textBoxStage.Text = Regex.Match(o, @"([^0-9]{2,2})(统考)").Value;
+                this.textBoxStage.Text = Regex.Match(fileName, @"([^0-9]{2,2})(统考)").Value;
             }
             // Any digit in the name overrides grade and semester and sets stage to the first digit
             // run. For "2019-2020…" stage becomes "2019".
-            if (Regex.IsMatch(o, @"(\d+)"))
+            if (Regex.IsMatch(fileName, @"(\d+)"))
             {
                 this.textBoxGrade.Text = "17342";
                 this.textBoxSemester.Text = "7000949";
-                this.textBoxStage.Text = Regex.Match(o, @"(\d+)").Value;
+                this.textBoxStage.Text = Regex.Match(fileName, @"(\d+)").Value;
             }
         }
 
@@ -484,7 +484,7 @@ namespace ChemistryToolBoxForAddIn3
         /// Also fires when other handlers change CheckState. Those handlers therefore set the label
         /// text themselves whenever the state does not actually change.
         /// </summary>
-        private void checkBox_显示标记_CheckedChanged(object o, EventArgs w)
+        private void checkBox_显示标记_CheckedChanged(object sender, EventArgs e)
         {
             if (AddInHost.ThisAddIn.Application.Documents.Count == 0)
             {
@@ -507,7 +507,7 @@ namespace ChemistryToolBoxForAddIn3
         /// bookmark, saves the document and inserts a database row. It then queues the entry in the
         /// answer list to await its reference answer.
         /// </summary>
-        private void buttonEnterKnowledgePoint_Click(object o, EventArgs w)
+        private void buttonEnterKnowledgePoint_Click(object sender, EventArgs e)
         {
             // A selection lying entirely inside an existing bookmark is silently ignored.
             if (!this.IsOutsideBookmarks(AddInHost.ThisAddIn.Application.Selection.Range))
@@ -704,11 +704,11 @@ namespace ChemistryToolBoxForAddIn3
         /// bookmark still counts as outside. A collapsed cursor inside any bookmark counts as
         /// inside.
         /// </summary>
-        private bool IsOutsideBookmarks(Microsoft.Office.Interop.Word.Range o)
+        private bool IsOutsideBookmarks(Microsoft.Office.Interop.Word.Range range)
         {
             foreach (Bookmark bookmark in AddInHost.ThisAddIn.Application.ActiveDocument.Bookmarks)
             {
-                if ((o.Start >= bookmark.Start) && (o.End <= bookmark.End))
+                if ((range.Start >= bookmark.Start) && (range.End <= bookmark.End))
                 {
                     return false;
                 }
@@ -716,18 +716,18 @@ namespace ChemistryToolBoxForAddIn3
             return true;
         }
 
-        private bool CanAddAnswer(Microsoft.Office.Interop.Word.Range o)
+        private bool CanAddAnswer(Microsoft.Office.Interop.Word.Range range)
         {
             foreach (Bookmark bookmark in AddInHost.ThisAddIn.Application.ActiveDocument.Bookmarks)
             {
                 // Answer bookmarks are recognised by the "_Answer" text appended in
                 // buttonEnterAnswer_Click. Any bookmark name containing it counts.
-                if (((o.Start >= bookmark.Start) && (o.End <= bookmark.End)) && bookmark.Name.Contains("_Answer"))
+                if (((range.Start >= bookmark.Start) && (range.End <= bookmark.End)) && bookmark.Name.Contains("_Answer"))
                 {
                     this.toolTip.Show("这是一个答案标签，不允许再次录入答案标签", this.buttonEnterAnswer, 0x4b0);
                     return false;
                 }
-                if ((o.End - o.Start) == 0)
+                if ((range.End - range.Start) == 0)
                 {
                     this.toolTip.Show("未选中任何内容", this.buttonEnterAnswer, 0x4b0);
                     return false;
@@ -739,14 +739,14 @@ namespace ChemistryToolBoxForAddIn3
         /// <summary>
         /// Pairs a listDaAn entry with the clicked row through the bookmark name in column 1.
         /// </summary>
-        private bool MatchesSelectedItem(ListViewDaAn o) => 
-            o.curr_bookmark == this.selectedItem.SubItems[1].Text;
+        private bool MatchesSelectedItem(ListViewDaAn entry) => 
+            entry.curr_bookmark == this.selectedItem.SubItems[1].Text;
 
         /// <summary>
         /// Enabled only after an entry is picked in the answer list. That pick sets selectedItem,
         /// selectedAnswer, curr_bookmark and curr_data, which are all used here.
         /// </summary>
-        private void buttonEnterAnswer_Click(object o, EventArgs w)
+        private void buttonEnterAnswer_Click(object sender, EventArgs e)
         {
             if (this.IsOutsideBookmarks(AddInHost.ThisAddIn.Application.Selection.Range))
             {
@@ -786,9 +786,9 @@ namespace ChemistryToolBoxForAddIn3
         /// Picks a queued question for answer entry and locks knowledge-point entry while an answer
         /// is awaited. Clicks on empty space change nothing.
         /// </summary>
-        private void listViewAnswers_MouseDown(object o, MouseEventArgs w)
+        private void listViewAnswers_MouseDown(object sender, MouseEventArgs e)
         {
-            ListViewItem clickedItem = this.listViewAnswers.GetItemAt(w.X, w.Y);
+            ListViewItem clickedItem = this.listViewAnswers.GetItemAt(e.X, e.Y);
             if (clickedItem == null)
             {
                 return;
@@ -815,7 +815,7 @@ namespace ChemistryToolBoxForAddIn3
         /// Drops the picked entry from both the list and listDaAn. The bookmark and database row
         /// already created stay as they are.
         /// </summary>
-        private void buttonAnswerDelete_Click(object o, EventArgs w)
+        private void buttonAnswerDelete_Click(object sender, EventArgs e)
         {
             this.selectedItem.Remove();
             this.listDaAn.Remove(this.selectedAnswer);
@@ -837,7 +837,7 @@ namespace ChemistryToolBoxForAddIn3
         /// Clears every queued entry from both collections. Bookmarks and rows already written are
         /// untouched, and waitDaAn keeps counting.
         /// </summary>
-        private void buttonAnswerReset_Click(object o, EventArgs w)
+        private void buttonAnswerReset_Click(object sender, EventArgs e)
         {
             this.listViewAnswers.Items.Clear();
             this.listDaAn.Clear();
