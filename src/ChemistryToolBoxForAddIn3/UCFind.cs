@@ -166,7 +166,7 @@ namespace ChemistryToolBoxForAddIn3
 						}
 					}
 					// Only next is offered at first, because stepping always starts from entry 0.
-					if (Enumerable.Count<string>(UCFind.markslist) > 1)
+					if (UCFind.markslist.Count > 1)
 					{
 						this.button_prev.Visible = false;
 						this.button_prev.Enabled = false;
@@ -192,7 +192,7 @@ namespace ChemistryToolBoxForAddIn3
 							UCFind.markslist.Add(bookmark.Name);
 						}
 					}
-					if (Enumerable.Count<string>(UCFind.markslist) > 1)
+					if (UCFind.markslist.Count > 1)
 					{
 						this.button_prev.Visible = false;
 						this.button_prev.Enabled = false;
@@ -233,7 +233,7 @@ namespace ChemistryToolBoxForAddIn3
 							UCFind.markslist.Add(bookmark2.Name);
 						}
 					}
-					if (Enumerable.Count<string>(UCFind.markslist) > 1)
+					if (UCFind.markslist.Count > 1)
 					{
 						this.button_prev.Visible = false;
 						this.button_prev.Enabled = false;
@@ -319,13 +319,13 @@ namespace ChemistryToolBoxForAddIn3
 		private void button_PrevSheet_Click(object sender, EventArgs e)
 		{
 			int num = UCFind.markslist.IndexOf(this.curr_bookmark);
-			this.GoToBookmarkAt(num -= 1, this.cur_bookmarks);
+			this.GoToBookmarkAt(num - 1, this.cur_bookmarks);
 		}
 
 		private void button_NextSheet_Click(object sender, EventArgs e)
 		{
 			int num = UCFind.markslist.IndexOf(this.curr_bookmark);
-			this.GoToBookmarkAt(num += 1, this.cur_bookmarks);
+			this.GoToBookmarkAt(num + 1, this.cur_bookmarks);
 		}
 
 		private void button_Locate_Click(object sender, EventArgs e)

@@ -25,17 +25,17 @@ namespace FileTreeBrowser
         {
             return filePath;
         }
-        public void SetFilePath(string o)
+        public void SetFilePath(string path)
         {
-            filePath = o;
+            filePath = path;
         }
         public TreeView GetTreeView()
         {
             return treeView;
         }
-        public void SetTreeView(TreeView o)
+        public void SetTreeView(TreeView view)
         {
-            treeView = o;
+            treeView = view;
         }
 
         public FileTreeManager(TreeView treeView,string szFilePath)
